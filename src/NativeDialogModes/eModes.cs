@@ -1,0 +1,8 @@
+using UnityEngine;
+namespace NativeDialogModes
+{
+	/// <summary>
+	/// Explicit values keep the passed integer meaning fixed if the entries are reordered.
+	/// </summary>
+	public enum eModes {WEBVIEW_DIALOG_MODE = 0, FAST_APP_SWITCH_SHARE_DIALOG = 1};
+}

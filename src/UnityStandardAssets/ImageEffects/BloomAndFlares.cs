@@ -1,0 +1,31 @@
+namespace UnityStandardAssets.ImageEffects
+{
+	public enum LensflareStyle34
+	{
+		Ghosting = 0, 
+		Anamorphic = 1, 
+		Combined = 2,
+	}
+	
+	public enum TweakMode34
+	{
+		Basic = 0,
+		Complex = 1,
+	}
+	
+	/// <summary>
+	/// Auto is 0, so new fields of this type start in Auto.
+	/// </summary>
+	public enum HDRBloomMode
+	{
+		Auto = 0, 
+		On = 1, 
+		Off = 2,
+	}
+
+	public enum BloomScreenBlendMode
+	{
+		Screen = 0, 
+		Add = 1,
+	}
+}
