@@ -156,7 +156,6 @@ public class TruckSelectionManager : MonoBehaviour
 
 	public void PrevTruck()
 	{
-		UnlockTextChange();
 		// At index 0, Prev returns early and no move sound is scheduled.
 		if(mi_truckNumber == 0)
 		{
@@ -167,6 +166,8 @@ public class TruckSelectionManager : MonoBehaviour
 		{
 			mi_truckNumber --;
 		}
+
+		UnlockTextChange();
 
 		if(mi_truckNumber == 0)
 		{
@@ -341,6 +342,7 @@ public class TruckSelectionManager : MonoBehaviour
 	public void Checkpurchase(int mi_truckNumber)
 	{
 		UnlockArr = PlayerPrefsX.GetIntArray(StoreManager.IngameTrucks,0,5);
+		UnlockArr[0] = 1;
 		// The parameter hides the static mi_truckNumber. Assignments below change only the local
 		// copy, while FurtherProcess reads the static field.
 		if(UnlockArr[mi_truckNumber] == 1)
