@@ -36,7 +36,14 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (mb_active == value) return;
-			if (!value) foreach (MonoBehaviour behaviour in Scripts()) behaviour.Sleep();
+			if (!value)
+			{
+				foreach (MonoBehaviour behaviour in Scripts())
+				{
+					behaviour.Sleep();
+					behaviour.StopAllCoroutines();
+				}
+			}
 			mb_active = value;
 			if (value) foreach (MonoBehaviour behaviour in Scripts()) behaviour.Wake();
 		}

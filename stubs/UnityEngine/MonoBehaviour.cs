@@ -42,11 +42,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// OnDisable when it was on; coroutines stop, as when the object is deactivated.
+		/// OnDisable when it was on. Its coroutines go on, as in Unity.
 		/// </summary>
 		internal void Sleep()
 		{
 			if (awoken && enabled && gameObject.activeSelf) Call("OnDisable");
+		}
+
+		public void StopAllCoroutines()
+		{
 			routines.Clear();
 		}
 
