@@ -33,7 +33,7 @@ public class LevelTests : GameTest
 		Assert.False(tutorial.enabled);
 		Assert.False(Obj("Tutorial").GetComponent<Image>().enabled);
 		Wait(0.6f);
-		Assert.Equal(Vector3.zero.x, Obj("mg_intrPanel").transform.localScale.x);
+		Assert.Equal(0f, Obj("mg_intrPanel").transform.localScale.x);
 	}
 
 	[Fact]

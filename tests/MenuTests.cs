@@ -70,7 +70,7 @@ public class MenuTests : GameTest
 		Assert.Equal(EnumClass.MenuState.Main, Menu.stateMenu);
 		Assert.True(Active("Menu_Page"));
 		Assert.False(Active("Store_Page"));
-		Assert.Equal(Vector3.zero.x, Obj("Buy1k").transform.localScale.x);
+		Assert.Equal(0f, Obj("Buy1k").transform.localScale.x);
 	}
 
 	[Fact]
