@@ -10,6 +10,15 @@ public class GarageTests : GameTest
 		PlayerPrefsX.SetIntArray(StoreManager.IngameTrucks, flags);
 	}
 
+	static void PlayOnTheSecondTruckWith(int cash)
+	{
+		PlayerPrefs.SetInt("Cash", cash);
+		Load("Garage_Select");
+		Click("Garage", "NextTruck");
+		Click("Garage", "TruckToStart");
+		Wait(0.1f);
+	}
+
 	[Fact]
 	public void BrowsingGoesToTheLastTruckAndBackToTheFirst()
 	{
@@ -50,11 +59,7 @@ public class GarageTests : GameTest
 	[Fact]
 	public void PlayOnALockedTruckWithEnoughCashBuysItAndStays()
 	{
-		PlayerPrefs.SetInt("Cash", 2000);
-		Load("Garage_Select");
-		Click("Garage", "NextTruck");
-		Click("Garage", "TruckToStart");
-		Wait(0.1f);
+		PlayOnTheSecondTruckWith(2000);
 		Assert.Equal("Garage_Select", scene);
 		Assert.Equal(0, StoreManager.GetCash());
 		Assert.Equal(new[] { 0, 1, 0, 0, 0 }, PlayerPrefsX.GetIntArray(StoreManager.IngameTrucks, 0, 5));
@@ -68,11 +73,7 @@ public class GarageTests : GameTest
 	[Fact]
 	public void PlayOnALockedTruckWithoutCashOpensTheStore_WhoseHomeGoesBackToTheGarage()
 	{
-		PlayerPrefs.SetInt("Cash", 1999);
-		Load("Garage_Select");
-		Click("Garage", "NextTruck");
-		Click("Garage", "TruckToStart");
-		Wait(0.1f);
+		PlayOnTheSecondTruckWith(1999);
 		Assert.Equal("MenuScene", scene);
 		Assert.Equal(EnumClass.MenuState.StorePage, Script<MenuHandler>().stateMenu);
 		Assert.True(Active("Store_Page"));

@@ -54,9 +54,14 @@ namespace UnityEngine
 			routines.Clear();
 		}
 
+		MethodInfo Method(string methodName)
+		{
+			return GetType().GetMethod(methodName, AnyInstance, null, Type.EmptyTypes, null);
+		}
+
 		internal void Call(string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, AnyInstance, null, Type.EmptyTypes, null);
+			MethodInfo method = Method(methodName);
 			if (method != null) Run(method, null);
 		}
 
@@ -83,7 +88,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			if (GetType().GetMethod(methodName, AnyInstance, null, Type.EmptyTypes, null) == null)
+			if (Method(methodName) == null)
 			{
 				Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
 				return;
@@ -104,7 +109,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, AnyInstance, null, Type.EmptyTypes, null);
+			MethodInfo method = Method(methodName);
 			if (method == null || method.ReturnType != typeof(IEnumerator))
 			{
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");

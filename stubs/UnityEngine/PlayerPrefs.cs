@@ -32,10 +32,15 @@ namespace UnityEngine
 			return values.Select(entry => entry.Key + "\t" + (entry.Value is int ? "int" : "string") + "\t" + entry.Value).ToArray();
 		}
 
+		static void Save()
+		{
+			if (ms_file != null) File.WriteAllLines(ms_file, Lines());
+		}
+
 		static void Set(string key, object value)
 		{
 			values[key] = value;
-			if (ms_file != null) File.WriteAllLines(ms_file, Lines());
+			Save();
 		}
 
 		public static int GetInt(string key)
@@ -57,7 +62,7 @@ namespace UnityEngine
 		public static void DeleteAll()
 		{
 			values.Clear();
-			if (ms_file != null) File.WriteAllLines(ms_file, Lines());
+			Save();
 		}
 	}
 }
