@@ -98,6 +98,8 @@ public static class Program
 		if (image != null) Console.WriteLine("  sprite " + (image.sprite == null ? "none" : image.sprite.name) + ", enabled " + image.enabled);
 		Rigidbody body = shown.GetComponent<Rigidbody>();
 		if (body != null) Console.WriteLine("  rigidbody mass " + body.mass + ", velocity " + body.velocity + ", kinematic " + body.isKinematic);
+		HingeJoint hinge = shown.GetComponent<HingeJoint>();
+		if (hinge != null && hinge.connectedBody != null) Console.WriteLine("  hinged to " + hinge.connectedBody.gameObject.name);
 		foreach (MonoBehaviour script in shown.GetComponents<MonoBehaviour>()) Console.WriteLine("  " + script.GetType().Name + ", enabled " + script.enabled);
 	}
 }

@@ -45,9 +45,9 @@ public class bridgeCreator : MonoBehaviour {
                 temp.GetComponent<HingeJoint>().connectedBody = prev.GetComponent<Rigidbody>();
                 if(i == total - 1)
                 {
-                    // The end piece is hinged to the second-to-last link. This runs only when
-                    // total is at least 2.
-                    bridgeEnd.GetComponent<HingeJoint>().connectedBody = prev.GetComponent<Rigidbody>();
+                    // The end piece is hinged to the last link. This runs only when total is at
+                    // least 2.
+                    bridgeEnd.GetComponent<HingeJoint>().connectedBody = temp.GetComponent<Rigidbody>();
                     print(temp.name+"lastObj");
                 }
             }

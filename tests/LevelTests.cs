@@ -86,7 +86,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void BridgeHingesItsLinksInAChainAndMovesItsEndRight()
+	public void BridgeHingesItsLinksInAChainToItsEndAndMovesItsEndRight()
 	{
 		Load("Desert");
 		Rigidbody previous = Obj("Bridge").GetComponent<Rigidbody>();
@@ -100,7 +100,7 @@ public class LevelTests : GameTest
 			Assert.Equal((550f, RigidbodyConstraints.FreezePositionZ), (brick.GetComponent<Rigidbody>().mass, brick.GetComponent<Rigidbody>().constraints));
 			if (link < 9) previous = brick.GetComponent<Rigidbody>();
 		}
-		Assert.Same(Obj("Brick8").GetComponent<Rigidbody>(), Obj("BridgeEnd").GetComponent<HingeJoint>().connectedBody);
+		Assert.Same(Obj("Brick9").GetComponent<Rigidbody>(), Obj("BridgeEnd").GetComponent<HingeJoint>().connectedBody);
 		Click("Bridge", "MoveObj", "left");
 		Assert.Equal(110f, Obj("BridgeEnd").transform.position.x);
 		Click("Bridge", "MoveObj", "right");
