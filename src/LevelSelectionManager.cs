@@ -19,7 +19,7 @@ public class LevelSelectionManager : MonoBehaviour
 
 	public void OnDisable()
 	{
-		if(static_levelmgr != null) static_levelmgr = null;
+		if(static_levelmgr == this) static_levelmgr = null;
 	}
 
 	/// <summary>

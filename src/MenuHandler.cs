@@ -141,7 +141,7 @@ public class MenuHandler : MonoBehaviour
     //OnDisable
     public void OnDisable()
     {
-        if (static_menuHandler != null) static_menuHandler = null;
+        if (static_menuHandler == this) static_menuHandler = null;
     }
     void Awake()
     {
@@ -281,8 +281,8 @@ public class MenuHandler : MonoBehaviour
     void Update()
     {
         
-        // Escape from the theme, store and settings pages goes back to the title. From level
-        // selection it calls Play(). On the Main state it does nothing.
+        // Escape from the theme, level selection, store and settings pages goes back to the title.
+        // On the Main state it does nothing.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (stateMenu == EnumClass.MenuState.ThemePage)
@@ -291,7 +291,7 @@ public class MenuHandler : MonoBehaviour
             }
             else if (stateMenu == EnumClass.MenuState.levelSelectionPage)
             {
-                Play();
+                GameTitle();
             }
             else if (stateMenu == EnumClass.MenuState.StorePage)
             {

@@ -42,7 +42,7 @@ public class MenuTruckCollide : MonoBehaviour {
 
         iTween.MoveTo(Back_Trailer.gameObject, iTween.Hash("y", 1.4f, "time", 1.2f, "delay", 0, "easeType", iTween.EaseType.easeInBounce, "islocal", true, "oncomplete", "Down", "oncompletetarget", this.gameObject));
 
-        iTween.MoveTo(Goods.gameObject, iTween.Hash("y", 1002.40f, "time", 1.2f, "delay", 0.2f, "easeType", iTween.EaseType.easeInBounce, "islocal", true, "oncomplete", "Up", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(Goods.gameObject, iTween.Hash("y", 1002.40f, "time", 1.2f, "delay", 0.2f, "easeType", iTween.EaseType.easeInBounce, "islocal", true, "oncomplete", "Down", "oncompletetarget", this.gameObject));
         
         
     }

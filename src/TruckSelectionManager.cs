@@ -8,8 +8,8 @@ using UnityEngine.UI;
 public class TruckSelectionManager : MonoBehaviour
 {
 	/// <summary>
-	/// This is set in OnEnable only when empty and cleared in OnDisable, so it points at the
-	/// enabled instance that registered first.
+	/// This is set in OnEnable only when empty and cleared when that instance is disabled, so it
+	/// points at the enabled instance that registered first.
 	/// </summary>
 	public static TruckSelectionManager static_truckManager;
 	public GameObject[]	mg_truckArray;
@@ -39,7 +39,7 @@ public class TruckSelectionManager : MonoBehaviour
 
 	public void OnDisable()
 	{
-		if(static_truckManager != null)
+		if(static_truckManager == this)
 		{
 			static_truckManager = null;
 		}

@@ -171,7 +171,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void EscapeOnTheTitleDoesNothing_AndOnLevelSelectionStaysThere()
+	public void EscapeOnTheTitleDoesNothing_AndOnLevelSelectionGoesBackToTheTitle()
 	{
 		Load("MenuScene");
 		Press(KeyCode.Escape);
@@ -180,7 +180,7 @@ public class MenuTests : GameTest
 		Assert.True(Active("Menu_Page"));
 		Click("Menu", "ThemeSelected", 1);
 		Press(KeyCode.Escape);
-		Assert.Equal(("City", EnumClass.MenuState.levelSelectionPage), (StaticVariables.sv_themeSelected, Menu.stateMenu));
+		Assert.Equal(("Snow", EnumClass.MenuState.Main), (StaticVariables.sv_themeSelected, Menu.stateMenu));
 	}
 
 	[Fact]
