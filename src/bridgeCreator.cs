@@ -17,7 +17,7 @@ public class bridgeCreator : MonoBehaviour {
             GameObject temp = (GameObject)Instantiate(refObject);
             temp.transform.parent = transform.parent;
             // Links are spaced 1 unit apart along x, with link i at offset i.
-            temp.transform.position = transform.position + new Vector3((float)i / 1, 0, 0);
+            temp.transform.position = transform.position + new Vector3(i, 0, 0);
             temp.AddComponent<Rigidbody>();
             temp.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
             temp.GetComponent<Rigidbody>().useGravity = false;
