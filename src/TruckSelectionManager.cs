@@ -338,55 +338,55 @@ public class TruckSelectionManager : MonoBehaviour
 	/// Checks the purchase.
 	/// If the truck is unlocked the level starts, otherwise the truck is bought or the store is opened.
 	/// </summary>
-	/// <param name="mi_truckNumber">Mi truck number.</param>
-	public void Checkpurchase(int mi_truckNumber)
+	/// <param name="truckNumber">Index of the truck (0 to 4).</param>
+	public void Checkpurchase(int truckNumber)
 	{
 		UnlockArr = PlayerPrefsX.GetIntArray(StoreManager.IngameTrucks,0,5);
 		UnlockArr[0] = 1;
-		// The parameter hides the static mi_truckNumber. Assignments below change only the local
-		// copy, while FurtherProcess reads the static field.
-		if(UnlockArr[mi_truckNumber] == 1)
+		// Assignments to the parameter below do not change the static mi_truckNumber, which
+		// FurtherProcess reads.
+		if(UnlockArr[truckNumber] == 1)
 		{
-			print("go to lvl with truck " + UnlockArr[mi_truckNumber]);
+			print("go to lvl with truck " + UnlockArr[truckNumber]);
 			mi_unlockedTrucks = 2;
-			mi_truckNumber = 1;
+			truckNumber = 1;
 			FurtherProcess();
 		}
-		else if(UnlockArr[mi_truckNumber] == 2)
+		else if(UnlockArr[truckNumber] == 2)
 		{
-			print ("going to lvl with truck: "+UnlockArr[mi_truckNumber]);
+			print ("going to lvl with truck: "+UnlockArr[truckNumber]);
 			mi_unlockedTrucks = 3;
-			mi_truckNumber = 2;
+			truckNumber = 2;
 			FurtherProcess();
 		}
 		
-		else if(UnlockArr[mi_truckNumber] == 3)
+		else if(UnlockArr[truckNumber] == 3)
 		{
-			print ("going to lvl with truck: "+UnlockArr[mi_truckNumber]);
+			print ("going to lvl with truck: "+UnlockArr[truckNumber]);
 			mi_unlockedTrucks = 4;
-			mi_truckNumber = 3;
+			truckNumber = 3;
 			FurtherProcess();
 		}
 		
-		else if(UnlockArr[mi_truckNumber] == 4)
+		else if(UnlockArr[truckNumber] == 4)
 		{
-			print ("going to lvl with truck: "+UnlockArr[mi_truckNumber]);
+			print ("going to lvl with truck: "+UnlockArr[truckNumber]);
 			mi_unlockedTrucks = 5;
-			mi_truckNumber = 4;
+			truckNumber = 4;
 			FurtherProcess();
 		}
 		else
 		{
-			print("Exists in purchase " + UnlockArr[mi_truckNumber]);
+			print("Exists in purchase " + UnlockArr[truckNumber]);
 			// Buys when the price is at most the cash held. A price of 500 with 500 cash buys and
 			// leaves 0.
-			if(StoreManager.truckPrices[mi_truckNumber]<= StoreManager.GetCash())
+			if(StoreManager.truckPrices[truckNumber]<= StoreManager.GetCash())
 			{
-				StoreManager.DeductCashAndUpdate (StoreManager.truckPrices[mi_truckNumber]);
+				StoreManager.DeductCashAndUpdate (StoreManager.truckPrices[truckNumber]);
 				// Reloads before writing so the other trucks' flags are kept. Buying does not
 				// start the level; Play must be tapped again.
 				UnlockArr = PlayerPrefsX.GetIntArray(StoreManager.IngameTrucks,0,5);
-				UnlockArr[mi_truckNumber] = 1;
+				UnlockArr[truckNumber] = 1;
 				PlayerPrefsX.SetIntArray(StoreManager.IngameTrucks, UnlockArr);
 			}
 			else
@@ -399,7 +399,7 @@ public class TruckSelectionManager : MonoBehaviour
 			}
 		}
 		// Refreshes the Play/Buy sprite, so a just-bought truck shows as unlocked.
-		Checkbutton(mi_truckNumber);
+		Checkbutton(truckNumber);
 	}
 	#endregion
 	#region CHECK_BUTTON
@@ -407,8 +407,8 @@ public class TruckSelectionManager : MonoBehaviour
 	/// Checks the button.
 	/// if truck is unlocked then change button to enable state else it is disable
 	/// </summary>
-	/// <param name="Checknumber">Mi truck number.</param>
-	void Checkbutton(int Checknumber)
+	/// <param name="truckNumber">Index of the truck (0 to 4).</param>
+	void Checkbutton(int truckNumber)
 	{
 
 		UnlockArr = PlayerPrefsX.GetIntArray(StoreManager.IngameTrucks,0,5);
@@ -416,10 +416,10 @@ public class TruckSelectionManager : MonoBehaviour
 
 
 			// Btn_Buy[1] is the sprite for an unlocked truck and Btn_Buy[0] is for a locked one.
-			if(UnlockArr[Checknumber] == 1)
+			if(UnlockArr[truckNumber] == 1)
 			{
 				Btn_Play.sprite = Btn_Buy[1];
-				print("Exists in purchase " + Checknumber);
+				print("Exists in purchase " + truckNumber);
 				mtext_locks.text = "This Truck is Available";
 			}
 			else
